@@ -9,7 +9,7 @@ namespace UnityEngine
         // Every GameObject that exists, for Resources.FindObjectsOfTypeAll.
         internal static readonly List<GameObject> All = new List<GameObject>();
 
-        readonly List<Component> _components = new List<Component>();
+        internal readonly List<Component> Components = new List<Component>();
 
         public bool activeSelf { get; private set; } = true;
 
@@ -28,29 +28,19 @@ namespace UnityEngine
         {
             T component = new T();
             component.gameObject = this;
-            _components.Add(component);
+            Components.Add(component);
             component.SendMessage("Awake");
             return component;
         }
 
         public T GetComponent<T>()
         {
-            foreach (Component component in _components)
+            foreach (Component component in Components)
             {
                 if (component is T found)
                     return found;
             }
             return default;
-        }
-
-        internal IEnumerable<Component> Components
-        {
-            get { return _components.ToArray(); }
-        }
-
-        internal void Remove(Component component)
-        {
-            _components.Remove(component);
         }
     }
 

@@ -18,7 +18,7 @@ namespace UnityEngine
         {
             if (obj is Component component)
             {
-                component.gameObject.Remove(component);
+                component.gameObject.Components.Remove(component);
                 component.SendMessage("OnDestroy");
             }
         }

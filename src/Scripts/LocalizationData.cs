@@ -67,7 +67,7 @@ namespace AutoLocalization
     	{
     		get
     		{
-    			return (AvailableLanguage)Enum.ToObject(typeof(AvailableLanguage), 1);
+    			return AvailableLanguage.English;
     		}
     	}
     	private AvailableLanguage _currentLanguage; 

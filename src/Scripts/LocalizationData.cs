@@ -42,12 +42,9 @@ namespace AutoLocalization
 
     public static class LocalizationExtensions
     {
-    	public static string ToLocalized(this string myStr)
+    	public static string ToLocalized(this string key)
     	{
-    		LocalizationData localizationData = LocalizationData.GetEntity;
-    		string locName = localizationData.GetLocalizedText(myStr);
-
-    		return locName;
+    		return LocalizationData.GetEntity.GetLocalizedText(key);
     	}
     	
     }
